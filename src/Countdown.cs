@@ -1,0 +1,60 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Counts up from zero and shows the time left against a fixed limit; the clock only runs in rooms
+/// other than the first.
+/// </summary>
+public class Countdown : MonoBehaviour
+{
+    float currentWorldTimerSeconds = 0f;
+    int currentWorldTimerMinutes = 0;
+
+    float countdown;
+    const float MAX_TIME_SECONDS = 59f;
+    const float MAX_TIME_MINUTES = 0f;
+    float displayTime;
+    public Text txt;
+
+    void Awake()
+    {
+    }
+    // Start is called before the first frame update
+    void Start()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (World.GAME_STATE == 1 && World.CURRENT_ROOM != 0)
+        {
+            txt.enabled = true;
+            currentWorldTimerSeconds += Time.deltaTime;
+            // With MAX_TIME_MINUTES at 0, passing 59 seconds wraps to minute 1, so the display
+            // then shows a negative minute.
+            if (currentWorldTimerSeconds >= MAX_TIME_SECONDS) 
+            {
+                currentWorldTimerSeconds = 0f;
+                currentWorldTimerMinutes++;
+            }
+
+            if (currentWorldTimerMinutes <= 0 && currentWorldTimerSeconds <= 0)
+            {
+                Debug.Log("You lose");
+                World.CURRENT_ROOM = Background.ARRAY_SIZE-1;
+            }
+
+            displayTime = Mathf.Floor(currentWorldTimerSeconds);
+            // Time left, e.g. 12.7 s elapsed gives 59 - 12 = 47.
+            int seconds = (int)MAX_TIME_SECONDS - (int)Mathf.Floor(currentWorldTimerSeconds);
+            int minutes = (int)MAX_TIME_MINUTES - (int)Mathf.Floor(currentWorldTimerMinutes);
+            string elapsedTime = string.Format("Countdown: {0}:{1}", minutes, seconds);
+            txt.text = elapsedTime;
+        }
+        else
+        {
+            txt.enabled = false;
+        }
+    }
+}
