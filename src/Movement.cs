@@ -101,9 +101,9 @@ public class Movement : MonoBehaviour
 
             // Rooms sit on even backdrop indices, so room index / 2 gives the row; e.g. backdrop 4
             // is Bedroom, row 2.
-            if(Sector != World.CURRENT_ROOM && World.CURRENT_ROOM % 2 == 0)
+            if(Sector != World.CURRENT_ROOM / 2 && World.CURRENT_ROOM % 2 == 0)
             {
-                if(World.CURRENT_ROOM != 0) Sector = World.CURRENT_ROOM / 2;
+                Sector = World.CURRENT_ROOM / 2;
             }
                                 }
     }
