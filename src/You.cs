@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Marks the player on the map, with one fixed position per backdrop index.
+/// Marks the player on the map, with one fixed position per room, in the order of Movement's rows.
 /// </summary>
 public class You : MonoBehaviour
 {
@@ -14,8 +14,9 @@ public class You : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Indices above 5 keep the last position set.
-        switch(World.CURRENT_ROOM)
+        // Rooms sit on even backdrop indices, so index / 2 gives the room; the losing backdrop keeps
+        // the last position set.
+        switch(World.CURRENT_ROOM / 2)
         {
             case 0: transform.position = new Vector3(-6f, 0f, 0f);
             break;
