@@ -27,22 +27,26 @@ public class Countdown : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (World.GAME_STATE == 1 && World.CURRENT_ROOM != 0)
+        if (World.GAME_STATE == 1 && World.CURRENT_ROOM != 0 && Options.start)
         {
             txt.enabled = true;
             currentWorldTimerSeconds += Time.deltaTime;
-            // With MAX_TIME_MINUTES at 0, passing 59 seconds wraps to minute 1, so the display
-            // then shows a negative minute.
+            // Passing 59 seconds wraps to the next minute; past MAX_TIME_MINUTES the time is up.
             if (currentWorldTimerSeconds >= MAX_TIME_SECONDS) 
             {
                 currentWorldTimerSeconds = 0f;
                 currentWorldTimerMinutes++;
             }
 
-            if (currentWorldTimerMinutes <= 0 && currentWorldTimerSeconds <= 0)
+            if (currentWorldTimerMinutes > MAX_TIME_MINUTES)
             {
                 Debug.Log("You lose");
                 World.CURRENT_ROOM = Background.ARRAY_SIZE-1;
+                // Play ends as at the last backdrop: no menu, and the clock stops.
+                Options.start = false;
+                Options.Option = 0;
+                txt.enabled = false;
+                return;
             }
 
             displayTime = Mathf.Floor(currentWorldTimerSeconds);
