@@ -39,6 +39,7 @@ public class Options : MonoBehaviour
         // found.
         if(World.CURRENT_ROOM == 10 && Items.allItems)
         {
+            txt.enabled = true;
             txt.text = optionList[optionList.Length-1];
             if(Input.GetKeyDown(KeyCode.Alpha1))
             {
