@@ -33,7 +33,8 @@ public class Background : MonoBehaviour
             {
                 backgroundChange(-1);
                 Options.Option = 0;
-                CuteScene.direction = -1;
+                // Clamped at the first backdrop, no transition runs to clear the direction.
+                CuteScene.direction = currentSprite == 0 ? 0 : -1;
             }
         }
 
