@@ -51,6 +51,11 @@ public class Background : MonoBehaviour
                 sleep = 0f;
             }
         }
+
+        // At the losing backdrop, however it was reached, Escape quits.
+        if (World.CURRENT_ROOM == ARRAY_SIZE-1 && Input.GetKeyDown(KeyCode.Escape)) {
+            Application.Quit();
+        }
     }
 
     public void backgroundChange(int i)
@@ -79,9 +84,6 @@ public class Background : MonoBehaviour
         if(currentSprite == ARRAY_SIZE-1) {
             Debug.Log("You lose");
             Options.start = false;
-            if (Input.GetKeyDown(KeyCode.Escape)) {
-                Application.Quit();
-            }
         }
     }
 }
