@@ -8,7 +8,7 @@ public class Items : MonoBehaviour
     /// <summary>
     /// Length must cover every index Movement.Search sets, up to 11.
     /// </summary>
-    public static bool[] found = new bool[12]; //12 = MAX_ITEMS
+    public static bool[] found = new bool[MAX_ITEMS];
     const int MAX_ITEMS = 12;
     public GameObject[] items;
 
