@@ -52,7 +52,7 @@ public class Countdown : MonoBehaviour
             displayTime = Mathf.Floor(currentWorldTimerSeconds);
             // Time left, e.g. 12.7 s elapsed gives 59 - 12 = 47.
             int seconds = (int)MAX_TIME_SECONDS - (int)Mathf.Floor(currentWorldTimerSeconds);
-            int minutes = (int)MAX_TIME_MINUTES - (int)Mathf.Floor(currentWorldTimerMinutes);
+            int minutes = (int)MAX_TIME_MINUTES - currentWorldTimerMinutes;
             string elapsedTime = string.Format("Countdown: {0}:{1}", minutes, seconds);
             txt.text = elapsedTime;
         }
