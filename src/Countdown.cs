@@ -53,8 +53,7 @@ public class Countdown : MonoBehaviour
             // Time left, e.g. 12.7 s elapsed gives 59 - 12 = 47.
             int seconds = (int)MAX_TIME_SECONDS - (int)Mathf.Floor(currentWorldTimerSeconds);
             int minutes = (int)MAX_TIME_MINUTES - currentWorldTimerMinutes;
-            string elapsedTime = string.Format("Countdown: {0}:{1}", minutes, seconds);
-            txt.text = elapsedTime;
+            txt.text = string.Format("Countdown: {0}:{1}", minutes, seconds);
         }
         else
         {
